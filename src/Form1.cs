@@ -1095,6 +1095,10 @@ namespace wallpaper
             {
                 Directory.CreateDirectory(Thumbpath);
             }
+            if (!Directory.Exists(ImgPath))
+            {
+                Directory.CreateDirectory(ImgPath);
+            }
            //获取图片地址
             SkinButton setbutton = (SkinButton)sender;
             // Adds one more MouseLeave handler on each click, so the handler runs once per earlier
