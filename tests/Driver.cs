@@ -23,15 +23,35 @@ namespace wallpaper.Tests
         /// <summary>
         /// 显示主窗体，等待分类、第一页图片和本地图库加载完成
         /// </summary>
-        public static Form1 Open(int pictures = 21)
+        public static Form1 Open()
         {
             Directory.CreateDirectory(Form1.Thumbpath);
             int thumbs = Directory.GetFiles(Form1.Thumbpath, "*.jpg").Length;
+            AnswerBoxes(DialogResult.OK);
             Form1 form = new Form1();
+            // Under Mono, InvokeRequired stays false on other threads until the handle exists
+            // before Show; the form's own Invoke checks need it true.
+            IntPtr handle = form.Handle;
             form.Show();
-            WaitLoaded(form, pictures);
-            WaitFor(() => Find<Control>(form, "LocalPanel").Controls.Count == thumbs);
+            WaitLoaded(form, 21);
+            Control local = Find<Control>(form, "LocalPanel");
+            PropertyInfo buffered = typeof(Control).GetProperty("DoubleBuffered", BindingFlags.Instance | BindingFlags.NonPublic);
+            WaitFor(() => (bool)buffered.GetValue(local) && local.Controls.Count == thumbs);
             return form;
+        }
+
+        /// <summary>
+        /// 清空本地图库与下载目录
+        /// </summary>
+        public static void Clean()
+        {
+            foreach (string dir in new[] { Form1.Thumbpath, Form1.ImgPath })
+            {
+                if (Directory.Exists(dir))
+                {
+                    Directory.Delete(dir, true);
+                }
+            }
         }
 
         /// <summary>

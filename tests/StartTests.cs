@@ -28,9 +28,11 @@ namespace wallpaper.Tests
         {
             using (var process = Driver.Start("http://127.0.0.1:9"))
             {
-                string box = Driver.Window(w => w > 100 && w < 800);
-                Driver.Xdotool("key --window " + box + " Return");
-                Assert.True(process.WaitForExit(20000));
+                Driver.WaitFor(() =>
+                {
+                    Driver.Xdotool("key --window " + Driver.Window(w => w > 100 && w < 800) + " Return");
+                    return process.WaitForExit(1000);
+                });
             }
         }
     }

@@ -1,0 +1,142 @@
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Web;
+using System.Windows.Forms;
+using CCWin.SkinControl;
+using Microsoft.Win32;
+using Xunit;
+
+namespace wallpaper.Tests
+{
+    public class OnlineTests
+    {
+        /// <summary>
+        /// 读取 Control Panel\Desktop 下的值；参数为空字符串时清空 Wallpaper
+        /// </summary>
+        static object Desktop(string name)
+        {
+            using (RegistryKey key = Registry.CurrentUser.CreateSubKey("Control Panel\\Desktop"))
+            {
+                if (name == "")
+                {
+                    key.SetValue("Wallpaper", "");
+                }
+                return key.GetValue(name);
+            }
+        }
+
+        [Fact]
+        public void GridPageLaysOutPicturesWithTwoBigTilesAndSetButtons()
+        {
+            using (Form1 form = Driver.Open())
+            {
+                Control[] pictures = Driver.Find<Control>(form, "Panel1").Controls.Cast<Control>().ToArray();
+                Assert.Equal(2, pictures.Count(p => p.Width == 445 && p.Height == 255));
+                Assert.All(pictures, p => Assert.Equal("setButton", p.Controls[1].Name));
+                Assert.Equal(10, pictures.Take(10).Select(p => p.Location).Distinct().Count());
+            }
+        }
+
+        [Fact]
+        public void CategoryClickLoadsItsFirstPageOrSaysItIsEmpty()
+        {
+            using (Form1 form = Driver.Open())
+            {
+                form.startnum = 2;
+                Driver.Raise(Driver.Find<Control>(form, "Title1"), "OnClick");
+                Driver.WaitLoaded(form, 4);
+                Assert.Equal("动漫", Driver.Find<Control>(form, "TitleLabel").Text);
+                Assert.Equal("1", Driver.Find<Control>(form, "NumLabel").Text);
+                Assert.EndsWith("/hd/126.jpg", Driver.Find<Control>(form, "pic0").Controls[0].Text);
+
+                Driver.AnswerBoxes(DialogResult.OK);
+                Driver.Raise(Driver.Find<Control>(form, "Title3"), "OnClick");
+                Driver.WaitLoaded(form, 0);
+                Driver.WaitFor(() => Driver.Boxes.Contains("没有  城市  内容"));
+            }
+        }
+
+        [Fact]
+        public void HotTagMenuLoadsFirstPageOfThatTag()
+        {
+            using (Form1 form = Driver.Open())
+            {
+                Driver.Raise(Driver.Find<Control>(form, "Title0"), "OnMouseEnter");
+                Assert.Equal(new[] { "雪山", "海边" }, form.cms.Items.Cast<ToolStripItem>().Select(i => i.Text));
+                typeof(ToolStrip).GetMethod("OnItemClicked", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(form.cms, new object[] { new ToolStripItemClickedEventArgs(form.cms.Items[0]) });
+                form.cms.Dispose();
+                Driver.WaitLoaded(form, 13);
+                Assert.Equal("雪山", Driver.Find<Control>(form, "TitleLabel").Text);
+                Assert.Equal(HttpUtility.UrlEncode("雪山"), Form1.tag);
+                Assert.EndsWith("/hd/103.jpg", Driver.Find<Control>(form, "pic1").Controls[0].Text);
+            }
+        }
+
+        [Fact]
+        public void NextAndLastMoveOnePageAndRefuseWhileLoading()
+        {
+            using (Form1 form = Driver.Open())
+            {
+                Button next = Driver.Find<Button>(form, "NextButton");
+                Button last = Driver.Find<Button>(form, "LastButton");
+                Control num = Driver.Find<Control>(form, "NumLabel");
+                last.PerformClick();
+                Assert.Equal(21, Driver.Find<Control>(form, "Panel1").Controls.Count);
+                next.PerformClick();
+                Driver.WaitLoaded(form, 4);
+                Assert.Equal("2", num.Text);
+                last.PerformClick();
+                Driver.WaitLoaded(form, 21);
+                Assert.Equal("1", num.Text);
+
+                Driver.AnswerBoxes(DialogResult.OK);
+                Driver.Find<Control>(form, "loadingpic").Show();
+                next.PerformClick();
+                last.PerformClick();
+                Assert.Equal(new[] { "正在加载数据，请稍候...", "正在加载数据，请稍候..." }, Driver.Boxes);
+                Assert.Equal(1, form.startnum);
+            }
+        }
+
+        [Fact]
+        public void RefreshReloadsTheCurrentPage()
+        {
+            using (Form1 form = Driver.Open())
+            {
+                Driver.Find<Control>(form, "Panel1").Controls.Clear();
+                Driver.Find<Button>(form, "RButton").PerformClick();
+                Driver.WaitLoaded(form, 21);
+                Assert.EndsWith("/hd/101.jpg", Driver.Find<Control>(form, "pic0").Controls[0].Text);
+            }
+        }
+
+        [Fact]
+        public void SetButtonDownloadsConvertsAndSetsWallpaperOnce()
+        {
+            Driver.Clean();
+            Desktop("");
+            using (Form1 form = Driver.Open())
+            {
+                Control local = Driver.Find<Control>(form, "LocalPanel");
+                Button set = (Button)Driver.Find<Control>(form, "pic3").Controls[1];
+                set.PerformClick();
+                Driver.WaitFor(() => local.Controls.Count == 1 && (string)Desktop("Wallpaper") != "");
+                Assert.Equal("正在下载...100%", form.ProceLabel.Text);
+                Assert.True(File.Exists(Form1.Thumbpath + "104.jpg"));
+                Assert.True(File.Exists(Form1.ImgPath + "104.bmp"));
+                Assert.Equal(Form1.ImgPath + "104.bmp", Desktop("Wallpaper"));
+                Assert.Equal("2", Desktop("WallpaperStyle"));
+
+                File.Delete(Form1.ImgPath + "104.jpg");
+                Desktop("");
+                Control tile = local.Controls[0];
+                set.PerformClick();
+                Driver.WaitFor(() => local.Controls.Count == 1 && local.Controls[0] != tile);
+                Assert.Equal(Form1.ImgPath + "104.bmp", Desktop("Wallpaper"));
+                Assert.False(File.Exists(Form1.ImgPath + "104.jpg"));
+            }
+        }
+    }
+}
