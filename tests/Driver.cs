@@ -1,12 +1,15 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Drawing;
+using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Text.RegularExpressions;
 using System.Threading;
 using System.Windows.Forms;
+using Microsoft.Win32;
 using Xunit;
 
 namespace wallpaper.Tests
@@ -38,6 +41,34 @@ namespace wallpaper.Tests
             PropertyInfo buffered = typeof(Control).GetProperty("DoubleBuffered", BindingFlags.Instance | BindingFlags.NonPublic);
             WaitFor(() => (bool)buffered.GetValue(local) && local.Controls.Count == thumbs);
             return form;
+        }
+
+        /// <summary>
+        /// 读取 Control Panel\Desktop 下的值；参数为空字符串时清空 Wallpaper
+        /// </summary>
+        public static object Desktop(string name)
+        {
+            using (RegistryKey key = Registry.CurrentUser.CreateSubKey("Control Panel\\Desktop"))
+            {
+                if (name == "")
+                {
+                    key.SetValue("Wallpaper", "");
+                }
+                return key.GetValue(name);
+            }
+        }
+
+        /// <summary>
+        /// 写一个小 JPG 文件
+        /// </summary>
+        public static void Jpeg(string path)
+        {
+            Directory.CreateDirectory(Path.GetDirectoryName(path));
+            using (Bitmap bitmap = new Bitmap(8, 8))
+            using (FileStream file = File.Create(path))
+            {
+                bitmap.Save(file, ImageFormat.Jpeg);
+            }
         }
 
         /// <summary>
@@ -133,12 +164,18 @@ namespace wallpaper.Tests
         /// <summary>
         /// 用 xdotool 找到宽度符合条件的顶层窗口（主窗体或消息框）
         /// </summary>
-        public static string Window(Func<int, bool> width)
+        public static string Window(Func<int, bool> fits, out int width)
         {
-            string found = null;
-            WaitFor(() => (found = Xdotool("search --maxdepth 1 --name \"\"").Split('\n').FirstOrDefault(id => id != ""
-                && width(int.Parse(Regex.Match(Xdotool("getwindowgeometry --shell " + id), "WIDTH=(\\d+)").Groups[1].Value)))) != null);
-            return found;
+            foreach (string id in Xdotool("search --maxdepth 1 --name \"\"").Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries))
+            {
+                width = int.Parse(Regex.Match(Xdotool("getwindowgeometry --shell " + id), "WIDTH=(\\d+)").Groups[1].Value);
+                if (fits(width))
+                {
+                    return id;
+                }
+            }
+            width = 0;
+            return "";
         }
 
         public static string Xdotool(string args)

@@ -4,28 +4,12 @@ using System.Reflection;
 using System.Web;
 using System.Windows.Forms;
 using CCWin.SkinControl;
-using Microsoft.Win32;
 using Xunit;
 
 namespace wallpaper.Tests
 {
     public class OnlineTests
     {
-        /// <summary>
-        /// 读取 Control Panel\Desktop 下的值；参数为空字符串时清空 Wallpaper
-        /// </summary>
-        static object Desktop(string name)
-        {
-            using (RegistryKey key = Registry.CurrentUser.CreateSubKey("Control Panel\\Desktop"))
-            {
-                if (name == "")
-                {
-                    key.SetValue("Wallpaper", "");
-                }
-                return key.GetValue(name);
-            }
-        }
-
         [Fact]
         public void GridPageLaysOutPicturesWithTwoBigTilesAndSetButtons()
         {
@@ -116,25 +100,25 @@ namespace wallpaper.Tests
         public void SetButtonDownloadsConvertsAndSetsWallpaperOnce()
         {
             Driver.Clean();
-            Desktop("");
+            Driver.Desktop("");
             using (Form1 form = Driver.Open())
             {
                 Control local = Driver.Find<Control>(form, "LocalPanel");
                 Button set = (Button)Driver.Find<Control>(form, "pic3").Controls[1];
                 set.PerformClick();
-                Driver.WaitFor(() => local.Controls.Count == 1 && (string)Desktop("Wallpaper") != "");
+                Driver.WaitFor(() => local.Controls.Count == 1 && (string)Driver.Desktop("Wallpaper") != "");
                 Assert.Equal("正在下载...100%", form.ProceLabel.Text);
                 Assert.True(File.Exists(Form1.Thumbpath + "104.jpg"));
                 Assert.True(File.Exists(Form1.ImgPath + "104.bmp"));
-                Assert.Equal(Form1.ImgPath + "104.bmp", Desktop("Wallpaper"));
-                Assert.Equal("2", Desktop("WallpaperStyle"));
+                Assert.Equal(Form1.ImgPath + "104.bmp", Driver.Desktop("Wallpaper"));
+                Assert.Equal("2", Driver.Desktop("WallpaperStyle"));
 
                 File.Delete(Form1.ImgPath + "104.jpg");
-                Desktop("");
+                Driver.Desktop("");
                 Control tile = local.Controls[0];
                 set.PerformClick();
                 Driver.WaitFor(() => local.Controls.Count == 1 && local.Controls[0] != tile);
-                Assert.Equal(Form1.ImgPath + "104.bmp", Desktop("Wallpaper"));
+                Assert.Equal(Form1.ImgPath + "104.bmp", Driver.Desktop("Wallpaper"));
                 Assert.False(File.Exists(Form1.ImgPath + "104.jpg"));
             }
         }

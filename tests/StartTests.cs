@@ -30,7 +30,8 @@ namespace wallpaper.Tests
             {
                 Driver.WaitFor(() =>
                 {
-                    Driver.Xdotool("key --window " + Driver.Window(w => w > 100 && w < 800) + " Return");
+                    int width;
+                    Driver.Xdotool("key --window " + Driver.Window(w => w > 100 && w < 800, out width) + " Return");
                     return process.WaitForExit(1000);
                 });
             }
