@@ -156,11 +156,14 @@ namespace wallpaper
                 // defaults, leaving a gap between cells in the flow layout.
                 localpic.Size = new Size(width-3, height-3);
                       
-                                // The stream is closed right after Image.FromStream; GDI+ can need
-                                // the stream for the life of the image, and keeping the file open
-                                // would also block deleting it.
+                                // The image is copied so the stream can be closed: GDI+ needs an
+                                // image's stream for its whole life, and keeping the file open
+                                // would block deleting it.
                                 FileStream fs = new FileStream(Thumbpath + file.Name, FileMode.Open, FileAccess.Read);
-                                localpic.Image = Image.FromStream(fs);
+                                using (Image thumb = Image.FromStream(fs))
+                                {
+                                    localpic.Image = new Bitmap(thumb);
+                                }
                                 fs.Close();
                                 fs.Dispose();
                                 Label tagurl = new Label();
@@ -253,14 +256,14 @@ namespace wallpaper
             if (File.Exists(ImgPath + BmpName))
             {
 
-                SetWallpaper();
+                SetWallpaper(BmpName);
             }
             else
             {
                 if (File.Exists(ImgPath + JpgName))
                 {
                     Jack.ConvertJpgToBmp(ImgPath + JpgName, ImgPath + BmpName);
-                    SetWallpaper();
+                    SetWallpaper(BmpName);
                 }
                 else
                 {
@@ -273,13 +276,13 @@ namespace wallpaper
         /// <summary>
         /// 根据JPG生成BMP
         /// </summary>
-        private void SetImg()
+        private void SetImg(string jpgName, string bmpName)
         {
             try
             {
                //根据JPG名称，把JPG更名为BMP,存储于当前应用程序运行目录下的image目录下
-                Jack.ConvertJpgToBmp(ImgPath + JpgName, ImgPath + BmpName);
-                SetWallpaper();
+                Jack.ConvertJpgToBmp(ImgPath + jpgName, ImgPath + bmpName);
+                SetWallpaper(bmpName);
             }
             catch (Exception ex)
             {
@@ -288,32 +291,32 @@ namespace wallpaper
             }
         }
 
-        private void SetWallpaper()
+        private void SetWallpaper(string bmpName)
         {
             try
             {
                 //设定桌面背景
-                if (File.Exists(ImgPath + BmpName))
+                if (File.Exists(ImgPath + bmpName))
                 {
+                  //防止屏幕黑屏
+                  RegistryKey regKey = Microsoft.Win32.Registry.CurrentUser.CreateSubKey("Control Panel\\Desktop");
+                  // WallpaperStyle "2" with TileWallpaper "0" stretches the image to fill the
+                  // screen; the style is read when the wallpaper is applied, so it goes first.
+                  regKey.SetValue("TileWallpaper", "0");
+                  regKey.SetValue("WallpaperStyle", "2");
                    // 20 is SPI_SETDESKWALLPAPER and 0x2 is SPIF_SENDWININICHANGE; a zero return
                    // means the call failed.
-                   int result= MyHelper.WinAPI.SystemParametersInfo(20, 0, ImgPath + BmpName, 0X2);
+                   int result= MyHelper.WinAPI.SystemParametersInfo(20, 0, ImgPath + bmpName, 0X2);
                   if(result==0)
                      {
                          MessageBox.Show("设置桌面壁纸失败！");
                      }
                   else
                   {
-                      //防止屏幕黑屏
-                      RegistryKey regKey = Microsoft.Win32.Registry.CurrentUser.CreateSubKey("Control Panel\\Desktop");
-                      // WallpaperStyle "2" with TileWallpaper "0" stretches the image to fill the
-                      // screen.
-                      regKey.SetValue("TileWallpaper", "0");
-                      regKey.SetValue("WallpaperStyle", "2");
                       //设置不同的背景图
-                      regKey.SetValue("Wallpaper", ImgPath + BmpName);
-                      regKey.Close();
+                      regKey.SetValue("Wallpaper", ImgPath + bmpName);
                   }
+                  regKey.Close();
              
                 }
                 else
@@ -322,12 +325,15 @@ namespace wallpaper
                 }
                 // localornet is false only for pictures picked from the online grid, so the local
                 // gallery is rebuilt only after a new download, not when a local picture is
-                // reapplied.
+                // reapplied. Downloads that finish together rebuild it one at a time.
                 if (!localornet)
                 {
                     ThreadPool.QueueUserWorkItem((S) =>
                     {
-                        LoadLocalFiles();
+                        lock (LocalPanel)
+                        {
+                            LoadLocalFiles();
+                        }
                     });
                 }
             }
@@ -351,7 +357,7 @@ namespace wallpaper
                  WebClient webClient = new WebClient();
                  //从指定网址下载文件
             
-                  webClient.DownloadFileAsync(new Uri(url), ImgPath + JpgName);//filename 不能是网络路径    
+                  webClient.DownloadFileAsync(new Uri(url), ImgPath + JpgName, JpgName);//filename 不能是网络路径    
    
                 webClient.DownloadProgressChanged +=client_DownloadProgressChanged;
                 webClient.DownloadFileCompleted +=client_DownloadFileCompleted;
@@ -402,7 +408,7 @@ namespace wallpaper
           if (ProceLabel.Text == "正在下载...100%")
           {
           
-              Jack.GetThumbnail(ImgPath + JpgName, Thumbpath + JpgName,width, height);
+              Jack.GetThumbnail(ImgPath + e.UserState, Thumbpath + e.UserState, width, height);
           }
       }
       /// <summary>
@@ -411,12 +417,19 @@ namespace wallpaper
       /// <param name="de"></param>
       public void progressCompleted(AsyncCompletedEventArgs de)
       {
+          if (de.Error != null)
+          {
+              MessageBox.Show(de.Error.Message);
+              return;
+          }
           ThreadPool.QueueUserWorkItem((x) =>
           {
     
               // SetImg runs on a pool thread, so the conversion and the later message boxes run
-              // off the UI thread.
-              SetImg();
+              // off the UI thread. The names come with the download, since a later click changes
+              // JpgName and BmpName.
+              string jpg = (string)de.UserState;
+              SetImg(jpg, jpg.Replace("jpg", "bmp"));
           });
       }
         /// <summary>
@@ -739,7 +752,7 @@ namespace wallpaper
                                     string imgsmall = string.Empty;
                                     string imgbig = string.Empty;
 
-                                    Netpic = new PictureBox();  //创建图片控件
+                                    PictureBox Netpic = new PictureBox();  //创建图片控件
 
 
                                     Netpic.Name = "pic" + i.ToString();
@@ -1037,13 +1050,16 @@ namespace wallpaper
                     
              
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message);
             }
 
-            // Re-enables paging after every load, whether it succeeded, found nothing or threw,
-            // since NextButton and LastButton disable themselves before calling RefreashData.
+            // Hides the loading picture and re-enables paging after every load, whether it
+            // succeeded, found nothing, got no response or threw, since NextButton and LastButton
+            // disable themselves before calling RefreashData and refuse while it is shown.
             this.Invoke(new EventHandler((s,e) => {
+                loadingpic.Hide();
                 LastButton.Enabled = true;
                 NextButton.Enabled = true;
             }));
@@ -1123,7 +1139,7 @@ namespace wallpaper
             //判断图片是否已经存在,如果存在即应用
             if (File.Exists(ImgPath + BmpName))
             {
-                SetWallpaper();
+                SetWallpaper(BmpName);
             }
             else
             {

@@ -1,6 +1,11 @@
+using System;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
+using System.Text;
+using System.Threading.Tasks;
 using System.Web;
 using System.Windows.Forms;
 using CCWin.SkinControl;
@@ -85,6 +90,43 @@ namespace wallpaper.Tests
         }
 
         [Fact]
+        public void PagingHidesTheLoadingPictureWhenNoPageOrNoJsonComes()
+        {
+            TcpListener garbled = new TcpListener(IPAddress.Loopback, 0);
+            garbled.Start();
+            Task.Run(() =>
+            {
+                using (TcpClient client = garbled.AcceptTcpClient())
+                {
+                    client.GetStream().Read(new byte[4096], 0, 4096);
+                    byte[] page = Encoding.ASCII.GetBytes("HTTP/1.0 200 OK\r\n\r\n<html></html>");
+                    client.GetStream().Write(page, 0, page.Length);
+                }
+            });
+            IWebProxy proxy = WebRequest.DefaultWebProxy;
+            try
+            {
+                using (Form1 form = Driver.Open())
+                {
+                    Button next = Driver.Find<Button>(form, "NextButton");
+                    WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:9");
+                    next.PerformClick();
+                    Driver.WaitLoaded(form, 0);
+
+                    WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:" + ((IPEndPoint)garbled.LocalEndpoint).Port);
+                    next.PerformClick();
+                    Driver.WaitLoaded(form, 0);
+                    Driver.WaitFor(() => Driver.Boxes.Count == 1);
+                }
+            }
+            finally
+            {
+                WebRequest.DefaultWebProxy = proxy;
+                garbled.Stop();
+            }
+        }
+
+        [Fact]
         public void RefreshReloadsTheCurrentPage()
         {
             using (Form1 form = Driver.Open())
@@ -120,6 +162,16 @@ namespace wallpaper.Tests
                 Driver.WaitFor(() => local.Controls.Count == 1 && local.Controls[0] != tile);
                 Assert.Equal(Form1.ImgPath + "104.bmp", Driver.Desktop("Wallpaper"));
                 Assert.False(File.Exists(Form1.ImgPath + "104.jpg"));
+
+                // Two downloads at once each make their own files and both rebuild the gallery.
+                Driver.Clean();
+                ((Button)Driver.Find<Control>(form, "pic4").Controls[1]).PerformClick();
+                ((Button)Driver.Find<Control>(form, "pic5").Controls[1]).PerformClick();
+                Driver.WaitFor(() => local.Controls.Count == 2 && File.Exists(Form1.ImgPath + "105.bmp") && File.Exists(Form1.ImgPath + "106.bmp"));
+                Assert.Equal(new[] { "105.jpg", "106.jpg" }, Directory.GetFiles(Form1.Thumbpath).Select(Path.GetFileName).OrderBy(f => f));
+                DateTime settled = DateTime.Now.AddSeconds(3);
+                Driver.WaitFor(() => DateTime.Now > settled);
+                Assert.Equal(2, local.Controls.Count);
             }
         }
     }
