@@ -35,7 +35,7 @@ namespace wallpaper
             localornet = true;
             // The helper reads and writes the last browsing state in config.ini next to the
             // executable.
-            Jack = new MyHelper(configini);
+            helper = new MyHelper(configini);
             InitializeComponent();
         }
         //图片存放目录 
@@ -57,7 +57,7 @@ namespace wallpaper
         public static string tag = "";
         public bool child=false;
         public bool localornet = true;
-        MyHelper Jack;
+        MyHelper helper;
         public static string Thumbpath = Environment.CurrentDirectory + "\\Thumb\\";
        public SkinContextMenuStrip cms;
         public static string configini = Application.StartupPath + "\\config.ini";
@@ -84,13 +84,13 @@ namespace wallpaper
                     {
                         if (File.Exists(configini))
                         {
-                        TitleLabel.Text= Jack.ReadValue("LASTDATA", "TITLE");
+                        TitleLabel.Text= helper.ReadValue("LASTDATA", "TITLE");
                       // Any missing or non-numeric entry in config.ini throws here and jumps to
                       // the catch, so the grid is not loaded for that run.
-                      cid=int.Parse(  Jack.ReadValue("LASTDATA","CID"));
-                             startnum=int.Parse(  Jack.ReadValue("LASTDATA", "NUM"));
-                           tag=Jack.ReadValue("LASTDATA","TAG");
-                             child= bool.Parse(  Jack.ReadValue("LASTDATA", "TAGCHILD"));
+                      cid=int.Parse(  helper.ReadValue("LASTDATA","CID"));
+                             startnum=int.Parse(  helper.ReadValue("LASTDATA", "NUM"));
+                           tag=helper.ReadValue("LASTDATA","TAG");
+                             child= bool.Parse(  helper.ReadValue("LASTDATA", "TAGCHILD"));
                         }
                      
                         RefreashData();
@@ -262,7 +262,7 @@ namespace wallpaper
             {
                 if (File.Exists(ImgPath + JpgName))
                 {
-                    Jack.ConvertJpgToBmp(ImgPath + JpgName, ImgPath + BmpName);
+                    helper.ConvertJpgToBmp(ImgPath + JpgName, ImgPath + BmpName);
                     SetWallpaper(BmpName);
                 }
                 else
@@ -281,7 +281,7 @@ namespace wallpaper
             try
             {
                //根据JPG名称，把JPG更名为BMP,存储于当前应用程序运行目录下的image目录下
-                Jack.ConvertJpgToBmp(ImgPath + jpgName, ImgPath + bmpName);
+                helper.ConvertJpgToBmp(ImgPath + jpgName, ImgPath + bmpName);
                 SetWallpaper(bmpName);
             }
             catch (Exception ex)
@@ -408,7 +408,7 @@ namespace wallpaper
           if (ProceLabel.Text == "正在下载...100%")
           {
           
-              Jack.GetThumbnail(ImgPath + e.UserState, Thumbpath + e.UserState, width, height);
+              helper.GetThumbnail(ImgPath + e.UserState, Thumbpath + e.UserState, width, height);
           }
       }
       /// <summary>
@@ -441,14 +441,14 @@ namespace wallpaper
         {
             try
             {
-                string html = Jack.GetHtml("http://api.oppomobile.com/category/hottags");
+                string html = helper.GetHtml("http://api.oppomobile.com/category/hottags");
                 if (html != "" && !html.Contains("Error"))
                 {
                     //转换编码
                     html = Regex.Unescape(html);
                    // The unescaped response is stored in hottags.txt so LinkTitle_MouseEnter can
                    // build tag menus without another request.
-                   string s = Jack.ConvertJsonStr(html);
+                   string s = helper.ConvertJsonStr(html);
                     //把获取的JSON数据写入.TXT文件，以便下次从本地读取文件
                     FileStream objFileStream = new FileStream(Environment.CurrentDirectory + "\\hottags.txt", FileMode.Create);
 
@@ -485,7 +485,7 @@ namespace wallpaper
         {
             try
             {
-                string html = Jack.GetHtml("http://api.oppomobile.com/category/list");
+                string html = helper.GetHtml("http://api.oppomobile.com/category/list");
                 if (html != "" && !html.Contains("Error"))
                 {
                     JObject json = (JObject)JsonConvert.DeserializeObject(html);
@@ -713,11 +713,11 @@ namespace wallpaper
                         if (child==false )
                         {
                             //分类数据列表和搜索数据列表
-                            html = Jack.GetHtml("http://api.oppomobile.com/category/list?category_id=" + cid + "&count=" + "21" + "&start=" + startnum + "&product=OPPO R819M");
+                            html = helper.GetHtml("http://api.oppomobile.com/category/list?category_id=" + cid + "&count=" + "21" + "&start=" + startnum + "&product=OPPO R819M");
                         }
                         else
                         {
-                            html = Jack.GetHtml("http://api.oppomobile.com/category/list?category_id=" + cid + "&count=" + "21" + "&start=" + startnum + "&qtag="+tag+"&product=OPPO R819M");
+                            html = helper.GetHtml("http://api.oppomobile.com/category/list?category_id=" + cid + "&count=" + "21" + "&start=" + startnum + "&qtag="+tag+"&product=OPPO R819M");
                         }
                         if (html != "" && !html.Contains("Error"))
                         { 
@@ -1232,11 +1232,11 @@ namespace wallpaper
         {
             // Saves the current category, page, tag and tag mode so Form1_Load can restore them on
             // the next start.
-            Jack.Writue("LASTDATA", "TITLE",TitleLabel.Text);
-            Jack.Writue("LASTDATA", "CID", cid.ToString());
-            Jack.Writue("LASTDATA", "NUM", startnum.ToString());
-            Jack.Writue("LASTDATA", "TAG", tag);
-            Jack.Writue("LASTDATA", "TAGCHILD", child.ToString());
+            helper.WriteValue("LASTDATA", "TITLE",TitleLabel.Text);
+            helper.WriteValue("LASTDATA", "CID", cid.ToString());
+            helper.WriteValue("LASTDATA", "NUM", startnum.ToString());
+            helper.WriteValue("LASTDATA", "TAG", tag);
+            helper.WriteValue("LASTDATA", "TAGCHILD", child.ToString());
             System.Environment.Exit(0);
         }
 

@@ -36,7 +36,7 @@ namespace CyveRix
         /// <summary>
         /// 写入 INI 文件中某节的键值，文件、节或键不存在时创建，已存在时替换
         /// </summary>
-        public void Writue(string section, string key, string value)
+        public void WriteValue(string section, string key, string value)
         {
             List<string> lines = ReadLines();
             int i = FindKey(lines, section, key);
