@@ -93,7 +93,7 @@ namespace wallpaper
                              child= bool.Parse(  helper.ReadValue("LASTDATA", "TAGCHILD"));
                         }
                      
-                        RefreashData();
+                        RefreshData();
                     }
                     else
                     {
@@ -658,7 +658,7 @@ namespace wallpaper
             NumLabel.Text = "1";
              startnum = 1;
             child = false;
-          RefreashData();
+          RefreshData();
     
 
         }
@@ -677,7 +677,7 @@ namespace wallpaper
                 NumLabel.Text = e.ClickedItem.Text;
                
                        
-                RefreashData();
+                RefreshData();
             }
             catch (Exception ex)
             {
@@ -1057,7 +1057,7 @@ namespace wallpaper
 
             // Hides the loading picture and re-enables paging after every load, whether it
             // succeeded, found nothing, got no response or threw, since NextButton and LastButton
-            // disable themselves before calling RefreashData and refuse while it is shown.
+            // disable themselves before calling RefreshData and refuse while it is shown.
             this.Invoke(new EventHandler((s,e) => {
                 loadingpic.Hide();
                 LastButton.Enabled = true;
@@ -1167,7 +1167,7 @@ namespace wallpaper
        
         private void RButton_Click(object sender, EventArgs e)
         {
-          RefreashData();
+          RefreshData();
         }
 
 
@@ -1183,7 +1183,7 @@ namespace wallpaper
             {
                 NextButton.Enabled = false;
                  startnum++;
-          RefreashData();
+          RefreshData();
             }
         }
 
@@ -1204,11 +1204,11 @@ namespace wallpaper
                 {
                     LastButton.Enabled = false;
                     startnum--;
-                    RefreashData();
+                    RefreshData();
                 }
             }
         }
-        private void RefreashData()
+        private void RefreshData()
         {
             try
             {
