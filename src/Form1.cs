@@ -51,7 +51,7 @@ namespace wallpaper
        public PictureBox localpic;
         public  Panel LinkPanel;
         public SkinLabel LinkTitle;
-        public  Label ProceLabel;
+        public  Label ProgressLabel;
         public static string JpgName= "";
         public static string BmpName = "";
         public static string tag = "";
@@ -377,7 +377,7 @@ namespace wallpaper
       public  void client_DownloadProgressChanged(object sender, DownloadProgressChangedEventArgs e)
         {
 
-            Action<DownloadProgressChangedEventArgs> action = new Action<DownloadProgressChangedEventArgs>(ProceChange);
+            Action<DownloadProgressChangedEventArgs> action = new Action<DownloadProgressChangedEventArgs>(ProgressChange);
             action.Invoke(e);
         }
       /// <summary>
@@ -399,13 +399,13 @@ namespace wallpaper
       /// 下载进度条
       /// </summary>
       /// <param name="e"></param>
-      public void ProceChange(DownloadProgressChangedEventArgs e)
+      public void ProgressChange(DownloadProgressChangedEventArgs e)
       {
-          ProceLabel.Text = string.Format("正在下载...{0}%", e.ProgressPercentage);
+          ProgressLabel.Text = string.Format("正在下载...{0}%", e.ProgressPercentage);
           // Thumbnail generation is tied to the label text reading exactly 100%; if the progress
           // event never reports 100 no thumbnail is written and the local gallery will not show
           // the file.
-          if (ProceLabel.Text == "正在下载...100%")
+          if (ProgressLabel.Text == "正在下载...100%")
           {
           
               helper.GetThumbnail(ImgPath + e.UserState, Thumbpath + e.UserState, width, height);
@@ -1122,11 +1122,11 @@ namespace wallpaper
             setbutton.MouseLeave +=setbutton_MouseLeave;
             localornet = false;
             #region "下载进度条"
-            // ProceLabel is replaced on every click; progress events from an older download write
+            // ProgressLabel is replaced on every click; progress events from an older download write
             // to the newest label.
-            ProceLabel = new Label();
-            ProceLabel.Location = new Point(setbutton.Width-50, 5);
-            setbutton.Controls.Add(ProceLabel);
+            ProgressLabel = new Label();
+            ProgressLabel.Location = new Point(setbutton.Width-50, 5);
+            setbutton.Controls.Add(ProgressLabel);
 
             #endregion
             // Reads the hidden label added in GetData, which is always the first child of the

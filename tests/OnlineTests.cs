@@ -149,7 +149,7 @@ namespace wallpaper.Tests
                 Button set = (Button)Driver.Find<Control>(form, "pic3").Controls[1];
                 set.PerformClick();
                 Driver.WaitFor(() => local.Controls.Count == 1 && (string)Driver.Desktop("Wallpaper") != "");
-                Assert.Equal("正在下载...100%", form.ProceLabel.Text);
+                Assert.Equal("正在下载...100%", form.ProgressLabel.Text);
                 Assert.True(File.Exists(Form1.Thumbpath + "104.jpg"));
                 Assert.True(File.Exists(Form1.ImgPath + "104.bmp"));
                 Assert.Equal(Form1.ImgPath + "104.bmp", Driver.Desktop("Wallpaper"));
