@@ -145,8 +145,8 @@ namespace wallpaper
             {
 
                 // Matches the extension case-sensitively, so ".JPG" files are skipped.
-                string Jpg = file.Name.Substring(file.Name.LastIndexOf(".") + 1);
-                if (Jpg == "jpg")
+                string extension = file.Name.Substring(file.Name.LastIndexOf(".") + 1);
+                if (extension == "jpg")
                 {
                     localpic = new PictureBox();  //创建图片控件
                   localpic.Name = "Local" + i.ToString();
@@ -171,7 +171,7 @@ namespace wallpaper
                                 tagurl.Hide();
                                 SkinButton setbutton = new SkinButton();
                                 setbutton.Name = "localSetButton";
-                                setbutton.Size = new Size(220, 30);
+                                setbutton.Size = new Size(width, 30);
                                 setbutton.Cursor = Cursors.Hand;
                                 setbutton.BackgroundImage = global::wallpaper.Properties.Resources.set1;
                                 setbutton.BackgroundImageLayout = ImageLayout.None;
@@ -377,8 +377,7 @@ namespace wallpaper
       public  void client_DownloadProgressChanged(object sender, DownloadProgressChangedEventArgs e)
         {
 
-            Action<DownloadProgressChangedEventArgs> action = new Action<DownloadProgressChangedEventArgs>(ProgressChange);
-            action.Invoke(e);
+            ProgressChange(e);
         }
       /// <summary>
       /// 文件下载完成
@@ -388,8 +387,7 @@ namespace wallpaper
       public void client_DownloadFileCompleted(object sender, AsyncCompletedEventArgs e)
       {
 
-          Action<AsyncCompletedEventArgs> action = new Action<AsyncCompletedEventArgs>(progressCompleted);
-          action.Invoke(e);
+          progressCompleted(e);
 
 
       }
@@ -575,7 +573,7 @@ namespace wallpaper
                     // The menu's Name carries the category id so cms_ItemClicked can read it back
                     // with int.Parse.
                     cms.Name = sl.Controls[0].Text;
-                    cms.ShowImageMargin = false; ;
+                    cms.ShowImageMargin = false;
                     cms.AutoClose = false;
                     cms.Arrow = Color.Black;
                     cms.Back = Color.White;
@@ -617,7 +615,7 @@ namespace wallpaper
 
                     // hottags.txt is keyed by category id; a category with no entry gives null and
                     // the menu shows empty.
-                    JArray array = (JArray)json[sl.Controls[0].Text.ToString()];
+                    JArray array = (JArray)json[sl.Controls[0].Text];
                     int i = 0;
                     if (array != null)
                     {
@@ -1092,7 +1090,6 @@ namespace wallpaper
         {
             Panel1.Hide();
             Panel2.Hide();
-            PictureBox p = (PictureBox)sender;
         }
 
         private void pic_MouseEnter(object sender, EventArgs e)
@@ -1248,8 +1245,8 @@ namespace wallpaper
                 LocalPanel.Controls.Clear();
                 // Deletes the whole image folder with the full-size jpg and bmp files; the
                 // thumbnails in Thumbpath are kept.
-                System.IO.DirectoryInfo Thumb = new DirectoryInfo(ImgPath);
-                Thumb.Delete(true);
+                System.IO.DirectoryInfo imageDir = new DirectoryInfo(ImgPath);
+                imageDir.Delete(true);
             }
         }
     }
